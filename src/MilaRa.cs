@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -50,7 +51,7 @@ namespace CYNOTEC.Controls.MilaRa
         private void InitPins()
         {
             // All 136 pins get an on-screen size of 24 x 18 pixels. Their positions are assigned
-            // on the first paint.
+            // on the first paint after each size change.
             for (int i = 0; i < _pinCount; ++i)
             {
                 _connectorCommon.Pins[i] = new RectanglePin(i, _pinsWidth, _pinsHeight) { FontSize = _fontSize };
@@ -197,6 +198,17 @@ namespace CYNOTEC.Controls.MilaRa
             DrawConnector(e.Graphics, ref rect);
         }
 
+        /// <summary>
+        /// Placing the pins again on the next paint, for the new size
+        /// </summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            _locationBLeftInitialized = false;
+            _locationARightInitialized = false;
+            Invalidate();
+        }
+
         #endregion
 
         #region Private methods
@@ -318,9 +330,8 @@ namespace CYNOTEC.Controls.MilaRa
 
         private void InitPinsBLeft(Graphics graphics, ref Rectangle rect)
         {
-            // Pin locations are computed only on the first paint. Later paints, including after a
-            // resize, reuse them, so this layout must match the size the control has when first
-            // drawn.
+            // Pin locations are computed on the first paint after the control is created or
+            // resized. Later paints reuse them.
             if (_locationBLeftInitialized)
             {
                 return;

@@ -51,5 +51,22 @@ namespace MilaRa.Tests
             Assert.True(green > 250);
             Assert.Equal(grayBefore - green, CountPixels(connector, Color.LightGray));
         }
+
+        [Fact]
+        public void MovesPinsWithTheOutlinesWhenResizedAfterTheFirstPaint()
+        {
+            Control connector = new Control();
+            CountPixels(connector, Color.LightGray);
+
+            // At 400 pixels wide each outline is 190 wide, so the first pin of each connector
+            // starts at 73 and at 272, 26 pixels left of the outline's centre, on row 62.
+            connector.Width = 400;
+            using (Bitmap bitmap = new Bitmap(connector.Width, connector.Height))
+            {
+                connector.DrawToBitmap(bitmap, new Rectangle(0, 0, connector.Width, connector.Height));
+                Assert.Equal(Color.LightGray.ToArgb(), bitmap.GetPixel(76, 65).ToArgb());
+                Assert.Equal(Color.LightGray.ToArgb(), bitmap.GetPixel(275, 65).ToArgb());
+            }
+        }
     }
 }
