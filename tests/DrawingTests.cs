@@ -10,13 +10,19 @@ namespace MilaRa.Tests
 {
     public class DrawingTests
     {
+        private static Bitmap Draw(Control connector)
+        {
+            Bitmap bitmap = new Bitmap(connector.Width, connector.Height);
+            connector.DrawToBitmap(bitmap, new Rectangle(0, 0, connector.Width, connector.Height));
+            return bitmap;
+        }
+
         // The control scales with the font, so colours are counted rather than sampled at fixed places.
         private static int CountPixels(Control connector, Color color)
         {
             int count = 0;
-            using (Bitmap bitmap = new Bitmap(connector.Width, connector.Height))
+            using (Bitmap bitmap = Draw(connector))
             {
-                connector.DrawToBitmap(bitmap, new Rectangle(0, 0, connector.Width, connector.Height));
                 for (int x = 0; x < bitmap.Width; ++x)
                 {
                     for (int y = 0; y < bitmap.Height; ++y)
@@ -56,14 +62,13 @@ namespace MilaRa.Tests
         public void MovesPinsWithTheOutlinesWhenResizedAfterTheFirstPaint()
         {
             Control connector = new Control();
-            CountPixels(connector, Color.LightGray);
+            Draw(connector).Dispose();
 
             // At 400 pixels wide each outline is 190 wide, so the first pin of each connector
             // starts at 73 and at 272, 26 pixels left of the outline's centre, on row 62.
             connector.Width = 400;
-            using (Bitmap bitmap = new Bitmap(connector.Width, connector.Height))
+            using (Bitmap bitmap = Draw(connector))
             {
-                connector.DrawToBitmap(bitmap, new Rectangle(0, 0, connector.Width, connector.Height));
                 Assert.Equal(Color.LightGray.ToArgb(), bitmap.GetPixel(76, 65).ToArgb());
                 Assert.Equal(Color.LightGray.ToArgb(), bitmap.GetPixel(275, 65).ToArgb());
             }
