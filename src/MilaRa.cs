@@ -21,10 +21,10 @@ namespace CYNOTEC.Controls.MilaRa
         const int _pdfPinsHeight = 12;
 
         /// <summary>
-        /// _pinCount1 is the pin count of one connector. The column loops rely on _pinCount being
-        /// exactly twice it, split into halves of 34.
+        /// The column loops rely on _pinCount being exactly twice _connectorPinCount, split into
+        /// halves of 34.
         /// </summary>
-        private readonly int _pinCount1 = 68;
+        private readonly int _connectorPinCount = 68;
         private readonly int _pinCount = 136;
         private readonly int _connectorPenWidth = 2;
         private int _cornerRadius = 20;
@@ -349,7 +349,7 @@ namespace CYNOTEC.Controls.MilaRa
 
             // Indexes 0..33 form the left column and 34..67 the right column of the left-hand
             // connector. The right-hand connector holds 68..135 in the same order.
-            for (int i = 0; i < _pinCount1 / 2; ++i)
+            for (int i = 0; i < _connectorPinCount / 2; ++i)
             {
                 _connectorCommon.Pins[i].SetLocation(xOffset, y);
                 y += _pdfPinsWidth;
@@ -357,7 +357,7 @@ namespace CYNOTEC.Controls.MilaRa
 
             y = yOffset;
             xOffset = rect.Left + rect.Width / 2 + 2;
-            for (int i = _pinCount1 / 2; i < _pinCount1; ++i)
+            for (int i = _connectorPinCount / 2; i < _connectorPinCount; ++i)
             {
                 _connectorCommon.Pins[i].SetLocation(xOffset, y);
                 y += _pdfPinsWidth;
@@ -378,7 +378,7 @@ namespace CYNOTEC.Controls.MilaRa
             int y = yOffset;
 
             // Indexes 68..101 form this connector's left column and 102..135 its right column.
-            for (int i = _pinCount1; i < _pinCount1 + _pinCount1 / 2; ++i)
+            for (int i = _connectorPinCount; i < _connectorPinCount + _connectorPinCount / 2; ++i)
             {
                 _connectorCommon.Pins[i].SetLocation(xOffset, y);
                 y += _pdfPinsWidth;
@@ -386,7 +386,7 @@ namespace CYNOTEC.Controls.MilaRa
 
             y = yOffset;
             xOffset = rect.Left + rect.Width / 2 + 2;
-            for (int i = _pinCount1 + _pinCount1 / 2; i < _pinCount; ++i)
+            for (int i = _connectorPinCount + _connectorPinCount / 2; i < _pinCount; ++i)
             {
                 _connectorCommon.Pins[i].SetLocation(xOffset, y);
                 y += _pdfPinsWidth;
@@ -512,7 +512,7 @@ namespace CYNOTEC.Controls.MilaRa
             double y = yOffset;
             XRect pinRect = new XRect(xOffset, y, _pdfPinsWidth, _pdfPinsHeight);
 
-            for (int i = 0; i < _pinCount1 / 2; ++i)
+            for (int i = 0; i < _connectorPinCount / 2; ++i)
             {
                 _connectorCommon.Pins[i].DrawPdfPin(xGraphics, pinRect);
                 // Left-column names use offset -25 and right-column names +25, so the two columns
@@ -526,7 +526,7 @@ namespace CYNOTEC.Controls.MilaRa
             pinRect.X = xOffset;
             pinRect.Y = y;
 
-            for (int i = _pinCount1 / 2; i < _pinCount1; ++i)
+            for (int i = _connectorPinCount / 2; i < _connectorPinCount; ++i)
             {
                 _connectorCommon.Pins[i].DrawPdfPin(xGraphics, pinRect);
                 _connectorCommon.Pins[i].DrawPdfPinName(xGraphics, pinRect, 25);
@@ -543,7 +543,7 @@ namespace CYNOTEC.Controls.MilaRa
             double y = yOffset;
             XRect pinRect = new XRect(xOffset, y, _pdfPinsWidth, _pdfPinsHeight);
 
-            for (int i = _pinCount1; i < _pinCount1 + _pinCount1 / 2; ++i)
+            for (int i = _connectorPinCount; i < _connectorPinCount + _connectorPinCount / 2; ++i)
             {
                 _connectorCommon.Pins[i].DrawPdfPin(xGraphics, pinRect);
                 _connectorCommon.Pins[i].DrawPdfPinName(xGraphics, pinRect, -25);
@@ -555,7 +555,7 @@ namespace CYNOTEC.Controls.MilaRa
             pinRect.X = xOffset;
             pinRect.Y = y;
 
-            for (int i = _pinCount1 + _pinCount1 / 2; i < _pinCount; ++i)
+            for (int i = _connectorPinCount + _connectorPinCount / 2; i < _pinCount; ++i)
             {
                 _connectorCommon.Pins[i].DrawPdfPin(xGraphics, pinRect);
                 _connectorCommon.Pins[i].DrawPdfPinName(xGraphics, pinRect, 25);
