@@ -27,7 +27,7 @@ namespace CYNOTEC.Controls.MilaRa
         private readonly int _connectorPinCount = 68;
         private readonly int _pinCount = 136;
         private readonly int _connectorPenWidth = 2;
-        private int _cornerRadius = 20;
+        private int _cornerDiameter = 20;
         private float _fontSize = 8.0f;
         private bool _locationARightInitialized = false;
         private bool _locationBLeftInitialized = false;
@@ -250,13 +250,12 @@ namespace CYNOTEC.Controls.MilaRa
             {
                 // Each arc starts where the previous one ends (180 to 255, 255 to 360, 0 to 105,
                 // 105 to 180), so the four arcs form one closed outline. The 15-pixel insets on
-                // the left-hand arcs shorten the left edge. _cornerRadius is passed as the arc's
-                // bounding size, so corners round with radius 10. The PDF outline repeats these
-                // numbers.
-                path.AddArc(rect.X, rect.Y + 15            , _cornerRadius, _cornerRadius, 180, 75);
-                path.AddArc(rect.X + rect.Width - _cornerRadius, rect.Y                   , _cornerRadius, _cornerRadius, 255, 105);
-                path.AddArc(rect.X + rect.Width - _cornerRadius, rect.Y + rect.Height - _cornerRadius, _cornerRadius, _cornerRadius, 0  , 105);
-                path.AddArc(rect.X, rect.Y + rect.Height - 15 - _cornerRadius, _cornerRadius, _cornerRadius, 105, 75);
+                // the left-hand arcs shorten the left edge. _cornerDiameter is the arc's bounding
+                // size, so corners round with radius 10. The PDF outline repeats these numbers.
+                path.AddArc(rect.X, rect.Y + 15            , _cornerDiameter, _cornerDiameter, 180, 75);
+                path.AddArc(rect.X + rect.Width - _cornerDiameter, rect.Y                   , _cornerDiameter, _cornerDiameter, 255, 105);
+                path.AddArc(rect.X + rect.Width - _cornerDiameter, rect.Y + rect.Height - _cornerDiameter, _cornerDiameter, _cornerDiameter, 0  , 105);
+                path.AddArc(rect.X, rect.Y + rect.Height - 15 - _cornerDiameter, _cornerDiameter, _cornerDiameter, 105, 75);
 
                 path.CloseFigure();
 
@@ -278,10 +277,10 @@ namespace CYNOTEC.Controls.MilaRa
             {
                 // This mirrors the left outline: the right-hand arcs are inset by 15 pixels, and
                 // the angles chain 180, 285, 360, 75, 180.
-                path.AddArc(rect.X, rect.Y                  , _cornerRadius, _cornerRadius, 180, 105);
-                path.AddArc(rect.X + rect.Width - _cornerRadius, rect.Y + 15            , _cornerRadius, _cornerRadius, 285, 75);
-                path.AddArc(rect.X + rect.Width - _cornerRadius, rect.Y + rect.Height - _cornerRadius - 15, _cornerRadius, _cornerRadius, 0  , 75);
-                path.AddArc(rect.X, rect.Y + rect.Height - _cornerRadius, _cornerRadius, _cornerRadius, 75, 105);
+                path.AddArc(rect.X, rect.Y                  , _cornerDiameter, _cornerDiameter, 180, 105);
+                path.AddArc(rect.X + rect.Width - _cornerDiameter, rect.Y + 15            , _cornerDiameter, _cornerDiameter, 285, 75);
+                path.AddArc(rect.X + rect.Width - _cornerDiameter, rect.Y + rect.Height - _cornerDiameter - 15, _cornerDiameter, _cornerDiameter, 0  , 75);
+                path.AddArc(rect.X, rect.Y + rect.Height - _cornerDiameter, _cornerDiameter, _cornerDiameter, 75, 105);
                 
                 path.CloseFigure();
 
@@ -341,7 +340,7 @@ namespace CYNOTEC.Controls.MilaRa
             // the outline top and advance by 20 pixels, leaving a 2-pixel gap under each 18-pixel
             // pin. At 800 pixels high the outline starts at 30, and the 34th row ends at 30 + 32 +
             // 33 * 20 + 18 = 740, inside the outline's bottom at 770.
-            int yOffset = rect.Top + _cornerRadius + _pdfPinsHeight;
+            int yOffset = rect.Top + _cornerDiameter + _pdfPinsHeight;
             // Two 24-pixel columns sit 2 pixels either side of the outline centre, with a 4-pixel
             // gap between them.
             int xOffset = rect.Left + rect.Width / 2 - _pinsWidth - 2;
@@ -373,7 +372,7 @@ namespace CYNOTEC.Controls.MilaRa
                 return;
             }
 
-            int yOffset = rect.Top + _cornerRadius + _pdfPinsHeight;
+            int yOffset = rect.Top + _cornerDiameter + _pdfPinsHeight;
             int xOffset = rect.Left + rect.Width / 2 - _pinsWidth - 2;
             int y = yOffset;
 
@@ -457,10 +456,10 @@ namespace CYNOTEC.Controls.MilaRa
         private void DrawPdfConnectorBoundsBLeft(XGraphics xGraphics, XRect rect)
         {
             XGraphicsPath path = new XGraphicsPath();
-            path.AddArc(rect.X, rect.Y + 15, _cornerRadius, _cornerRadius, 180, 75);
-            path.AddArc(rect.X + rect.Width - _cornerRadius, rect.Y, _cornerRadius, _cornerRadius, 255, 105);
-            path.AddArc(rect.X + rect.Width - _cornerRadius, rect.Y + rect.Height - _cornerRadius, _cornerRadius, _cornerRadius, 0, 105);
-            path.AddArc(rect.X, rect.Y + rect.Height - 15 - _cornerRadius, _cornerRadius, _cornerRadius, 105, 75);
+            path.AddArc(rect.X, rect.Y + 15, _cornerDiameter, _cornerDiameter, 180, 75);
+            path.AddArc(rect.X + rect.Width - _cornerDiameter, rect.Y, _cornerDiameter, _cornerDiameter, 255, 105);
+            path.AddArc(rect.X + rect.Width - _cornerDiameter, rect.Y + rect.Height - _cornerDiameter, _cornerDiameter, _cornerDiameter, 0, 105);
+            path.AddArc(rect.X, rect.Y + rect.Height - 15 - _cornerDiameter, _cornerDiameter, _cornerDiameter, 105, 75);
             path.CloseFigure();
 
             xGraphics.DrawPath(XPens.Blue, XBrushes.MintCream, path);
@@ -469,10 +468,10 @@ namespace CYNOTEC.Controls.MilaRa
         private void DrawPdfConnectorBoundsARight(XGraphics xGraphics, XRect rect)
         {
             XGraphicsPath path = new XGraphicsPath();
-            path.AddArc(rect.X, rect.Y, _cornerRadius, _cornerRadius, 180, 105);
-            path.AddArc(rect.X + rect.Width - _cornerRadius, rect.Y + 15, _cornerRadius, _cornerRadius, 285, 75);
-            path.AddArc(rect.X + rect.Width - _cornerRadius, rect.Y + rect.Height - _cornerRadius - 15, _cornerRadius, _cornerRadius, 0, 75);
-            path.AddArc(rect.X, rect.Y + rect.Height - _cornerRadius, _cornerRadius, _cornerRadius, 75, 105);
+            path.AddArc(rect.X, rect.Y, _cornerDiameter, _cornerDiameter, 180, 105);
+            path.AddArc(rect.X + rect.Width - _cornerDiameter, rect.Y + 15, _cornerDiameter, _cornerDiameter, 285, 75);
+            path.AddArc(rect.X + rect.Width - _cornerDiameter, rect.Y + rect.Height - _cornerDiameter - 15, _cornerDiameter, _cornerDiameter, 0, 75);
+            path.AddArc(rect.X, rect.Y + rect.Height - _cornerDiameter, _cornerDiameter, _cornerDiameter, 75, 105);
             path.CloseFigure();
 
             xGraphics.DrawPath(XPens.Blue, XBrushes.MintCream, path);
