@@ -508,8 +508,7 @@ namespace CYNOTEC.Controls.MilaRa
             // the gap or the pins per column means updating this constant.
             double yOffset = rect.Top + (rect.Height - 462 - _pdfPinsHeight) / 2;
             double xOffset = rect.Left + rect.Width / 2 - _pdfPinsWidth - 2;
-            double y = yOffset;
-            XRect pinRect = new XRect(xOffset, y, _pdfPinsWidth, _pdfPinsHeight);
+            XRect pinRect = new XRect(xOffset, yOffset, _pdfPinsWidth, _pdfPinsHeight);
 
             for (int i = 0; i < _connectorPinCount / 2; ++i)
             {
@@ -520,10 +519,9 @@ namespace CYNOTEC.Controls.MilaRa
                 pinRect.Y += _pdfPinsHeight + 2;
             }
 
-            y = yOffset;
             xOffset = rect.Left + rect.Width / 2 + 2;
             pinRect.X = xOffset;
-            pinRect.Y = y;
+            pinRect.Y = yOffset;
 
             for (int i = _connectorPinCount / 2; i < _connectorPinCount; ++i)
             {
@@ -539,8 +537,7 @@ namespace CYNOTEC.Controls.MilaRa
             // height 12 per column.
             double yOffset = rect.Top + (rect.Height - 462 - _pdfPinsHeight) / 2;
             double xOffset = rect.Left + rect.Width / 2 - _pdfPinsWidth - 2;
-            double y = yOffset;
-            XRect pinRect = new XRect(xOffset, y, _pdfPinsWidth, _pdfPinsHeight);
+            XRect pinRect = new XRect(xOffset, yOffset, _pdfPinsWidth, _pdfPinsHeight);
 
             for (int i = _connectorPinCount; i < _connectorPinCount + _connectorPinCount / 2; ++i)
             {
@@ -549,10 +546,9 @@ namespace CYNOTEC.Controls.MilaRa
                 pinRect.Y += _pdfPinsHeight + 2;
             }
 
-            y = yOffset;
             xOffset = rect.Left + rect.Width / 2 + 2;
             pinRect.X = xOffset;
-            pinRect.Y = y;
+            pinRect.Y = yOffset;
 
             for (int i = _connectorPinCount + _connectorPinCount / 2; i < _pinCount; ++i)
             {
